@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class TopMenu : MonoBehaviour {
+	public TextMesh playerCoinsText;
+	public TextMesh levelsCountText;
+	public GameObject[] disableBlocks;
+	// Use this for initialization
+	void Start () {
+		// Start shows the coin count from the player object; Update then shows the stored
+		// preference value every frame.
+		playerCoinsText.text = MainGame.Instance.Player.coins.ToString();
+		levelsCountText.text = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED).ToString();
+		int ml = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
+		// Hides the first ml blockers; ml larger than the array length throws.
+		for(int i=0;i<ml;i++)
+		{
+			if(i<ml)
+			{
+				disableBlocks[i].SetActive(false);
+			}
+			else
+			{	
+				disableBlocks[i].SetActive(true);
+			}
+		}
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		playerCoinsText.text = PlayerPrefs.GetFloat(Constants.PLAYER_PREF_COINS).ToString();
+		levelsCountText.text = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED).ToString();	
+	}
+}

@@ -62,7 +62,11 @@ public class GameController : MonoBehaviour {
 		EventBroadcaster.CivilianKilled_Event += HandleCivilianKilled_Event;
 		EventBroadcaster.PlayerKilled_Event += HandlePlayerKilled_Event;
 		EventBroadcaster.ZombieReachedTarget_Event+=HandleZombieReachedTarget_Event;
-		
+		EventBroadcaster.Firing_Event += HandleFiring_Event;
+		EventBroadcaster.CameraFollowShot_Event += HandleFiring_Event;
+		EventBroadcaster.GunReload_Event += HandleGunReload_Event;
+		EventBroadcaster.HealthPackButtonClicked_Event += HandleHealthPackButtonClicked_Event;
+		EventBroadcaster.AirStrikeButtonClicked_Event += HandleAirStrikeButtonClicked_Event;
 	}
 											
 	void OnDisable() {
@@ -77,6 +81,45 @@ public class GameController : MonoBehaviour {
 		EventBroadcaster.CivilianKilled_Event -= HandleCivilianKilled_Event;
 		EventBroadcaster.PlayerKilled_Event -= HandlePlayerKilled_Event;
 		EventBroadcaster.ZombieReachedTarget_Event-=HandleZombieReachedTarget_Event;
+		EventBroadcaster.Firing_Event -= HandleFiring_Event;
+		EventBroadcaster.CameraFollowShot_Event -= HandleFiring_Event;
+		EventBroadcaster.GunReload_Event -= HandleGunReload_Event;
+		EventBroadcaster.HealthPackButtonClicked_Event -= HandleHealthPackButtonClicked_Event;
+		EventBroadcaster.AirStrikeButtonClicked_Event -= HandleAirStrikeButtonClicked_Event;
+	}
+	
+	// Every shot counts against the clip until a reload.
+	void HandleFiring_Event ()
+	{
+		MainGame.Instance.GunsDictionary [MainGame.Instance.CurrentGun.Type].NumberOfBulletsFired++;
+		MainGame.Instance.UpdateCurrentGun ();
+	}
+	
+	void HandleGunReload_Event ()
+	{
+	}
+	
+	void HandleHealthPackButtonClicked_Event ()
+	{
+		MainGame.Instance.Player.health = MainGame.Instance.Player.totalHealth;
+		MainGame.Instance.Player.storeItems [ItemType.HealthKit].count--;
+		PlayerPrefs.SetInt (Constants.PLAYER_PREF_HELTH_KIT_COUNT, MainGame.Instance.Player.storeItems [ItemType.HealthKit].count);
+		PlayerPrefs.Save ();
+		GameObject.Find ("EventBroadcaster").GetComponent<EventBroadcaster> ().UpdateHealthBar ();
+	}
+	
+	void HandleAirStrikeButtonClicked_Event ()
+	{
+		MainGame.Instance.Player.storeItems [ItemType.Airstrike].count--;
+		PlayerPrefs.SetInt (Constants.PLAYER_PREF_AIRSTRIKE_COUNT, MainGame.Instance.Player.storeItems [ItemType.Airstrike].count);
+		PlayerPrefs.SetInt (Constants.PLAYER_PREF_TOTAL_AIRSTRIKES, PlayerPrefs.GetInt (Constants.PLAYER_PREF_TOTAL_AIRSTRIKES) + 1);
+		PlayerPrefs.Save ();
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag ("Enemy")) {
+			Status status = enemy.GetComponent<Status> ();
+			if (status != null && status.hp > 0) {
+				status.ApplyDamage (status.hp, Vector3.zero, DamageType.PHYSICAL_CRITICAL);
+			}
+		}
 	}
 	
 	void HandleZombieReachedTarget_Event ()

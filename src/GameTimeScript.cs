@@ -18,7 +18,7 @@ public class GameTimeScript : MonoBehaviour {
 	void Start () {
 		actioncam = (AS_ActionCamera) GameObject.FindObjectOfType(typeof( AS_ActionCamera ));
 		
-		if (MainGame.Instance.Level.LevelType == LevelType.TIME) {
+		if (MainGame.Instance.Level.LevelType == LevelType.TimeBased) {
 			timer = MainGame.Instance.Level.LevelTime;		
 			
 			// For example, 95 seconds shows as "01:35".
@@ -45,7 +45,7 @@ public class GameTimeScript : MonoBehaviour {
 	//Update the timer only when its not on the action and not on the game over
 	private void UpdateTimer(){
 		//Check whether the game over is not set and action is not set			
-		if (!actioncam.InAction && ! MainGame.Instance.Game.isGameOver && !MainGame.Instance.Game.isGamePaused && ! MainGame.Instance.Game.isLevelCompleted && MainGame.Instance.Level.LevelType == LevelType.TIME && timer > 0) {
+		if (!actioncam.InAction && ! MainGame.Instance.Game.isGameOver && !MainGame.Instance.Game.isGamePaused && ! MainGame.Instance.Game.isLevelCompleted && MainGame.Instance.Level.LevelType == LevelType.TimeBased && timer > 0) {
 			timer--;		
 	
 			minutes = Mathf.Floor (timer / 60);

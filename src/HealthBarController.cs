@@ -48,11 +48,19 @@ public class HealthBarController : MonoBehaviour {
 		//Listening for the every enemy bullet hit the player event
 		
 		EventBroadcaster.Enemy_Bullet_HitPlayerEvent += HandleEnemy_Bullet_HitPlayerEvent;
-
+		EventBroadcaster.EnemyFiringStarted_Event += HandleEnemyFiringStarted_Event;
+		EventBroadcaster.UpadteHealthPack_Event += HandleUpadteHealthPack_Event;
 	}
 	
 	void OnDisable() {
 		EventBroadcaster.Enemy_Bullet_HitPlayerEvent -= HandleEnemy_Bullet_HitPlayerEvent;
+		EventBroadcaster.EnemyFiringStarted_Event -= HandleEnemyFiringStarted_Event;
+		EventBroadcaster.UpadteHealthPack_Event -= HandleUpadteHealthPack_Event;
+	}
+
+	void HandleUpadteHealthPack_Event ()
+	{
+		healthBar.value = MainGame.Instance.Player.health;
 	}
 	
 	/// <summary>

@@ -37,9 +37,8 @@ public class MoveToAndFrom : MonoBehaviour {
 			if (velocity <= 0) {
 				Debug.Log ("Enemy Stopped");
 				isPathStarted = false;
-				// Wraps before the last entry, so the final fromPos element is never picked; a
-				// single-entry array always uses index 0.
-				if(fromIndex >= (fromPos.Length - 1)){
+				// Wraps after the last entry, so every fromPos element is picked in turn.
+				if(fromIndex >= fromPos.Length){
 					fromIndex = 0;
 				}
 				// The waypoint is picked only after the agent has first moved and then stopped

@@ -36,6 +36,14 @@ public class SmoothRotationScript : MonoBehaviour {
 		gun = (Gun)FindObjectOfType(typeof(Gun));
 	}
 
+	void OnEnable () {
+		EventBroadcaster.ZoomButton_Clicked_Event += HandleZoomButton_Clicked_Event;
+	}
+
+	void OnDisable () {
+		EventBroadcaster.ZoomButton_Clicked_Event -= HandleZoomButton_Clicked_Event;
+	}
+
 	void HandleZoomButton_Clicked_Event ()
 	{
 		isZoomed = !isZoomed;

@@ -54,6 +54,15 @@ namespace UnityEngine
 			return go;
 		}
 
+		public static List<Camera> Cameras ()
+		{
+			List<Camera> cameras = new List<Camera> ();
+			foreach (GameObject go in objects.ToArray ())
+				if (go.activeInHierarchy && go.GetComponent<Camera> () != null && go.GetComponent<Camera> ().enabled)
+					cameras.Add (go.GetComponent<Camera> ());
+			return cameras;
+		}
+
 		public static Component[] Components (GameObject go)
 		{
 			return go.components.ToArray ();
@@ -85,7 +94,7 @@ namespace UnityEngine
 				Behaviour b = c as Behaviour;
 				if (b == null)
 					continue;
-				bool active = root.activeInHierarchy && objects.Contains (root);
+				bool active = root.activeInHierarchy;
 				if (active && !b.awake) {
 					b.awake = true;
 					b.Send ("Awake");
@@ -107,11 +116,7 @@ namespace UnityEngine
 		// Loads a scene at once: the old one is disabled and dropped, the new one built and enabled.
 		public static void LoadScene (string name)
 		{
-			GameObject[] old = objects.ToArray ();
-			objects.Clear ();
-			foreach (GameObject go in old)
-				if (go.transform.parent == null)
-					Refresh (go);
+			Drop ();
 			Time.sinceLoad = 0;
 			Scene = name;
 			Log ("Loaded scene " + name);
@@ -122,6 +127,18 @@ namespace UnityEngine
 				building = false;
 			}
 			foreach (GameObject go in objects.ToArray ())
+				if (go.transform.parent == null)
+					Refresh (go);
+		}
+
+		// Every object of the scene is disabled and dropped.
+		static void Drop ()
+		{
+			GameObject[] old = objects.ToArray ();
+			objects.Clear ();
+			foreach (GameObject go in old)
+				go.dropped = true;
+			foreach (GameObject go in old)
 				if (go.transform.parent == null)
 					Refresh (go);
 		}
@@ -178,11 +195,7 @@ namespace UnityEngine
 		// A fresh start: no scene, no saved preferences, time at 0.
 		public static void Reset ()
 		{
-			GameObject[] old = objects.ToArray ();
-			objects.Clear ();
-			foreach (GameObject go in old)
-				if (go.transform.parent == null)
-					Refresh (go);
+			Drop ();
 			PlayerPrefs.values.Clear ();
 			lines.Clear ();
 			pendingScene = null;

@@ -46,7 +46,7 @@ namespace UnityEngine
 	{
 		internal List<Component> components = new List<Component> ();
 		internal bool activeSelf = true;
-		internal bool isPrefab;
+		internal bool isPrefab, dropped;
 
 		public string tag { get; set; }
 		public Transform transform { get; private set; }
@@ -55,12 +55,13 @@ namespace UnityEngine
 		{
 			this.name = name;
 			tag = "Untagged";
-			transform = AddComponent<Transform> ();
+			transform = new Transform { gameObject = this };
+			components.Add (transform);
 			EngineHost.Add (this);
 		}
 
 		internal bool activeInHierarchy {
-			get { return activeSelf && !isPrefab && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return activeSelf && !isPrefab && !dropped && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive (bool value)

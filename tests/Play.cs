@@ -24,6 +24,11 @@ static class Play
 		return EngineHost.Objects ().FirstOrDefault (go => go.name == name);
 	}
 
+	public static GameObject[] All (string name)
+	{
+		return EngineHost.Objects ().Where (go => go.name == name && go.activeInHierarchy).ToArray ();
+	}
+
 	public static bool Shown (string name)
 	{
 		return Obj (name).activeInHierarchy;
@@ -41,12 +46,20 @@ static class Play
 
 	public static Game State { get { return MainGame.Instance.Game; } }
 
+	// A saved value, read by the game when it starts again.
+	public static void Restart (string key, int value)
+	{
+		PlayerPrefs.SetInt (key, value);
+		EngineHost.LoadScene ("Loading");
+		Do ("wait 3.1");
+	}
+
 	// From the main menu to level n's HUD, with level n unlocked.
 	public static void Level (int n)
 	{
 		if (Pref (Constants.PLAYER_PREF_LEVELS_UNLOCKED) < n)
-			PlayerPrefs.SetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, n);
-		Do ("tap PlayButton", "tap Level" + n, "tap NextButton", "wait 1.1", "tap StartMissionButton");
+			Restart (Constants.PLAYER_PREF_LEVELS_UNLOCKED, n);
+		Do ("tap PlayButton", "tap Level" + n, "tap NextButton", "wait 1.1", "tap StartMissionButton", "wait 0.1");
 	}
 
 	public static int Enemies ()

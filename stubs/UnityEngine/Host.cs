@@ -169,9 +169,10 @@ namespace UnityEngine
 					b.started = true;
 					b.Send ("Start");
 				}
+			// Physics steps follow scaled time, so FixedUpdate stops while time does.
 			foreach (string message in new[] { "FixedUpdate", "Update" })
 				foreach (Behaviour b in all)
-					if (b.live && b.started)
+					if (b.live && b.started && (message == "Update" || Time.timeScale > 0))
 						b.Send (message);
 			foreach (Behaviour b in all)
 				if (b is MonoBehaviour)

@@ -335,6 +335,12 @@ public static class Scenes
 			EnemyMovementHandler movement = enemy.AddComponent<EnemyMovementHandler> ();
 			movement.isMovable = true;
 			movement.firingPos = new[] { Make ("FiringPos", 4, 1, 18).transform };
+			// On the clock, the enemies patrol until they open fire.
+			if (level.LevelType == LevelType.TimeBased) {
+				movement.enemyState = EnemyMovementHandler.EnemyState.Walk;
+				movement.isWalkable = true;
+				movement.walkablePos = new[] { Make ("WalkPos1", -3, 1, 22).transform, Make ("WalkPos2", 3, 1, 22).transform };
+			}
 			MoveToAndFrom patrol = Body ("Civilian", "Civilian", -8, 22).AddComponent<MoveToAndFrom> ();
 			patrol.toPos = Make ("CivilianTo", -8, 1, 26).transform;
 			patrol.fromPos = new[] { Make ("CivilianFrom1", -10, 1, 22).transform, Make ("CivilianFrom2", -6, 1, 24).transform };

@@ -201,6 +201,22 @@ public class LevelTests
 		Do ("wait 1.1");
 		Assert.True (Shown ("GameOverPopup") && State.isGameOver);
 		Assert.False (Obj ("FiringSound").GetComponent<AudioSource> ().isPlaying);
+		Assert.Contains (Obj ("SoundManager").GetComponent<AudioSource> ().oneShots, c => c.name == "Popup");
+	}
+
+	[Fact]
+	public void Danger_WalkingEnemiesPatrol_ThenStopAndFire ()
+	{
+		Start ();
+		Level (2);
+		EnemyMovementHandler enemy = Nearest ("Enemy").GetComponent<EnemyMovementHandler> ();
+		Vector3 start = enemy.transform.position;
+		Do ("wait 1");
+		Assert.Equal ("Walk", enemy.GetComponent<Animation> ().current);
+		Assert.True (Vector3.Distance (start, enemy.transform.position) > 1);
+		Do ("call Player.FiringStarted", "wait 1");
+		Assert.Equal (EnemyMovementHandler.EnemyState.Firing, enemy.enemyState);
+		Assert.True (enemy.rigidbody.isKinematic);
 	}
 
 	[Fact]

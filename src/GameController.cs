@@ -67,6 +67,7 @@ public class GameController : MonoBehaviour {
 		EventBroadcaster.GunReload_Event += HandleGunReload_Event;
 		EventBroadcaster.HealthPackButtonClicked_Event += HandleHealthPackButtonClicked_Event;
 		EventBroadcaster.AirStrikeButtonClicked_Event += HandleAirStrikeButtonClicked_Event;
+		
 	}
 											
 	void OnDisable() {

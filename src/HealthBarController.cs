@@ -50,6 +50,7 @@ public class HealthBarController : MonoBehaviour {
 		EventBroadcaster.Enemy_Bullet_HitPlayerEvent += HandleEnemy_Bullet_HitPlayerEvent;
 		EventBroadcaster.EnemyFiringStarted_Event += HandleEnemyFiringStarted_Event;
 		EventBroadcaster.UpadteHealthPack_Event += HandleUpadteHealthPack_Event;
+
 	}
 	
 	void OnDisable() {

@@ -8,7 +8,6 @@ public class iTween
 {
 	public enum LoopType
 	{
-		none,
 		loop,
 		pingPong
 	}

@@ -124,9 +124,7 @@ namespace UnityEngine
 
 	public enum NavMeshPathStatus
 	{
-		PathComplete,
-		PathPartial,
-		PathInvalid
+		PathComplete
 	}
 
 	// Walks straight toward its destination at speed; there are no obstacles to path around.

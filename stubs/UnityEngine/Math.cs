@@ -69,11 +69,6 @@ namespace UnityEngine
 		{
 			return a * d;
 		}
-
-		public override string ToString ()
-		{
-			return "(" + x.ToString ("0.0") + ", " + y.ToString ("0.0") + ", " + z.ToString ("0.0") + ")";
-		}
 	}
 
 	public struct Quaternion

@@ -1,5 +1,6 @@
 // The device: taps, keys, drags, uGUI clicks and waits, one command a line, each run as Unity frames.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -71,10 +72,10 @@ public static class Device
 			Frame ();
 			return;
 		}
-		foreach (Camera camera in EngineHost.Cameras ()) {
-			Vector3 point = EngineHost.ScreenPoint (camera, target == null ? Vector3.zero : target.transform.position);
+		foreach (Camera camera in target == null ? new List<Camera> () : EngineHost.Cameras ()) {
+			Vector3 point = EngineHost.ScreenPoint (camera, target.transform.position);
 			RaycastHit hit;
-			if (target == null || point.z <= 0 || point.x < 0 || point.y < 0 || point.x > Screen.width || point.y > Screen.height)
+			if (point.z <= 0 || point.x < 0 || point.y < 0 || point.x > Screen.width || point.y > Screen.height)
 				continue;
 			if (!Physics.Raycast (camera.ScreenPointToRay (point), out hit) || hit.collider.gameObject != target)
 				continue;
@@ -112,7 +113,7 @@ public static class Device
 					try {
 						m.Invoke (c, null);
 					} catch (TargetInvocationException e) {
-						EngineHost.Log ("Exception: " + e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " in " + target);
+						EngineHost.LogException (e.InnerException, target);
 					}
 					Frame ();
 					return;

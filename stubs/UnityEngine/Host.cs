@@ -18,7 +18,6 @@ namespace UnityEngine
 		static List<string> lines = new List<string> ();
 		static string pendingScene;
 		static bool building;
-		internal static double time;
 		internal static int frame;
 		internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode> ();
 		internal static bool mouseDown, mouseUp;
@@ -42,6 +41,12 @@ namespace UnityEngine
 			lines.Add (line);
 			if (Output != null)
 				Output (line);
+		}
+
+		// A script's exception is logged and the frame goes on, as in Unity.
+		public static void LogException (Exception e, string where)
+		{
+			Log ("Exception: " + e.GetType ().Name + ": " + e.Message + " in " + where);
 		}
 
 		// Takes a scene-built object out of the scene, as a prefab to copy with Instantiate.
@@ -157,7 +162,6 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = FrameTime * Time.timeScale;
-			time += Time.deltaTime;
 			Time.sinceLoad += Time.deltaTime;
 			List<Behaviour> all = new List<Behaviour> ();
 			foreach (GameObject go in objects.ToArray ())
@@ -202,7 +206,6 @@ namespace UnityEngine
 			pendingScene = null;
 			Scene = null;
 			QuitRequested = false;
-			time = 0;
 			Time.sinceLoad = 0;
 			Time.timeScale = 1;
 			SetInput (new KeyCode[0], false, false, Vector3.zero, new Touch[0]);

@@ -202,7 +202,7 @@ namespace UnityEngine
 			try {
 				return m.Invoke (this, null);
 			} catch (TargetInvocationException e) {
-				EngineHost.Log ("Exception: " + e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " in " + GetType ().Name + "." + m.Name);
+				EngineHost.LogException (e.InnerException, GetType ().Name + "." + m.Name);
 				return null;
 			}
 		}
@@ -254,7 +254,7 @@ namespace UnityEngine
 
 		public void InvokeRepeating (string methodName, float time, float repeatRate)
 		{
-			repeats.Add (new Repeat { method = Method (methodName), nextAt = EngineHost.time + time, rate = repeatRate });
+			repeats.Add (new Repeat { method = Method (methodName), nextAt = Time.sinceLoad + time, rate = repeatRate });
 		}
 
 		// Runs a coroutine to its next yield; false once it has ended.
@@ -264,11 +264,11 @@ namespace UnityEngine
 				if (!r.steps.MoveNext ())
 					return false;
 			} catch (Exception e) {
-				EngineHost.Log ("Exception: " + e.GetType ().Name + ": " + e.Message + " in " + GetType ().Name + " coroutine");
+				EngineHost.LogException (e, GetType ().Name + " coroutine");
 				return false;
 			}
 			WaitForSeconds wait = r.steps.Current as WaitForSeconds;
-			r.resumeAt = EngineHost.time + (wait == null ? 0 : wait.seconds);
+			r.resumeAt = Time.sinceLoad + (wait == null ? 0 : wait.seconds);
 			r.frame = EngineHost.frame;
 			return true;
 		}
@@ -276,10 +276,10 @@ namespace UnityEngine
 		internal void RunTimed ()
 		{
 			foreach (Routine r in routines.ToArray ())
-				if (live && r.frame < EngineHost.frame && EngineHost.time >= r.resumeAt && !Step (r))
+				if (live && r.frame < EngineHost.frame && Time.sinceLoad >= r.resumeAt && !Step (r))
 					routines.Remove (r);
 			foreach (Repeat r in repeats.ToArray ())
-				while (live && repeats.Contains (r) && EngineHost.time >= r.nextAt) {
+				while (live && repeats.Contains (r) && Time.sinceLoad >= r.nextAt) {
 					r.nextAt += r.rate;
 					Call (r.method);
 				}

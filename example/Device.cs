@@ -10,6 +10,8 @@ public static class Device
 	static readonly KeyCode[] NoKeys = new KeyCode[0];
 	static readonly Touch[] NoTouch = new Touch[0];
 	static readonly Vector3 Center = new Vector3 (Screen.width / 2f, Screen.height / 2f, 0);
+	// The middle of the right half, where a level's touch zone aims.
+	static readonly Vector3 AimPoint = new Vector3 (Screen.width * 0.75f, Screen.height / 2f, 0);
 
 	// A fresh start: the loading scene runs until the main menu has had its first frame.
 	public static void Start ()
@@ -42,7 +44,7 @@ public static class Device
 			Frame ();
 			break;
 		case "drag":
-			Drag (float.Parse (words [1]), float.Parse (words [2]));
+			Drag (float.Parse (words [1]), float.Parse (words [2]), words.Length > 4 ? new Vector3 (float.Parse (words [3]), float.Parse (words [4]), 0) : AimPoint);
 			break;
 		case "call":
 			Call (words [1]);
@@ -89,14 +91,14 @@ public static class Device
 		EngineHost.Log ("Nothing to tap named " + name);
 	}
 
-	// One moving touch at the screen's center, then held still for half a second.
-	static void Drag (float dx, float dy)
+	// One moving touch at that screen point, then held still for half a second.
+	static void Drag (float dx, float dy, Vector3 point)
 	{
-		Touch touch = new Touch { position = Center, deltaPosition = new Vector2 (dx, dy), phase = TouchPhase.Moved };
-		EngineHost.SetInput (NoKeys, false, false, Center, new[] { touch });
+		Touch touch = new Touch { position = point, deltaPosition = new Vector2 (dx, dy), phase = TouchPhase.Moved };
+		EngineHost.SetInput (NoKeys, false, false, point, new[] { touch });
 		Frame ();
 		for (int i = 0; i < 30; i++) {
-			EngineHost.SetInput (NoKeys, false, false, Center, new[] { new Touch { position = Center, phase = TouchPhase.Stationary } });
+			EngineHost.SetInput (NoKeys, false, false, point, new[] { new Touch { position = point, phase = TouchPhase.Stationary } });
 			Frame ();
 		}
 	}

@@ -300,8 +300,8 @@ public static class Scenes
 
 		GameObject player = Make ("Player", 0, 1, 0);
 		FPSInputController input = player.AddComponent<FPSInputController> ();
-		input.touchMove = new TouchScreenVal ();
-		input.touchAim = new TouchScreenVal ();
+		input.touchMove = new TouchScreenVal (0, Screen.width / 2f);
+		input.touchAim = new TouchScreenVal (Screen.width / 2f, Screen.width);
 		player.AddComponent<FPSController> ();
 		player.AddComponent<GunHanddle> ();
 		player.AddComponent<Gun> ();

@@ -4,12 +4,24 @@ using UnityEngine;
 
 public class TouchScreenVal
 {
-	Vector2 Current ()
+	float fromX, toX;
+
+	// The touch zone: the screen's full height between these x positions, in pixels.
+	public TouchScreenVal (float fromX, float toX)
 	{
-		return Input.touchCount > 0 ? Input.GetTouch (0).deltaPosition : new Vector2 (0, 0);
+		this.fromX = fromX;
+		this.toX = toX;
 	}
 
-	// The current touch's movement this frame.
+	Vector2 Current ()
+	{
+		for (int i = 0; i < Input.touchCount; i++)
+			if (Input.GetTouch (i).position.x >= fromX && Input.GetTouch (i).position.x < toX)
+				return Input.GetTouch (i).deltaPosition;
+		return new Vector2 (0, 0);
+	}
+
+	// The movement this frame of the first touch inside the zone.
 	public Vector2 OnDragDirection (bool mouse)
 	{
 		return Current ();

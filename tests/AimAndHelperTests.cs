@@ -22,7 +22,11 @@ public class AimAndHelperTests
 		Assert.InRange (zoomed, 0.1f, 360);
 		Assert.Equal (normal / 3, zoomed, 2);
 		Assert.Equal (5, Obj ("Player").transform.eulerAngles.y, 3);
+		Assert.Equal (new Vector3 (0, 1, 0), Obj ("Player").transform.position);
 		Assert.Equal (30, Obj ("GunView").transform.localEulerAngles.y, 3);
+		Do ("drag 0 60 240 320");
+		Assert.Equal (5, Obj ("Player").transform.eulerAngles.y, 3);
+		Assert.InRange (Obj ("Player").transform.position.z, 0.9f, 1.1f);
 		Do ("key Space", "wait 0.2");
 		Assert.True (Obj ("Player").transform.position.y > 1);
 		Do ("wait 2");

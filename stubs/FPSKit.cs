@@ -15,9 +15,11 @@ public class TouchScreenVal
 
 	Vector2 Current ()
 	{
-		for (int i = 0; i < Input.touchCount; i++)
-			if (Input.GetTouch (i).position.x >= fromX && Input.GetTouch (i).position.x < toX)
-				return Input.GetTouch (i).deltaPosition;
+		for (int i = 0; i < Input.touchCount; i++) {
+			Touch touch = Input.GetTouch (i);
+			if (touch.position.x >= fromX && touch.position.x < toX)
+				return touch.deltaPosition;
+		}
 		return new Vector2 (0, 0);
 	}
 

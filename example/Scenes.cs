@@ -334,7 +334,7 @@ public static class Scenes
 			enemy.AddComponent<Rigidbody> ();
 			EnemyMovementHandler movement = enemy.AddComponent<EnemyMovementHandler> ();
 			movement.isMovable = true;
-			movement.firingPos = new[] { Make ("FiringPos", 4, 1, 18).transform };
+			movement.firingPos = new[] { Make ("FiringPos1", 4, 1, 18).transform, Make ("FiringPos2", -4, 1, 18).transform };
 			// On the clock, the enemies patrol until they open fire.
 			if (level.LevelType == LevelType.TimeBased) {
 				movement.enemyState = EnemyMovementHandler.EnemyState.Walk;

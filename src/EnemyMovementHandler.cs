@@ -206,6 +206,8 @@ public class EnemyMovementHandler : MonoBehaviour
         enemyState = EnemyState.Firing;
         yield return new WaitForSeconds(4.0f);
         enemyState = EnemyState.Run;
+        agent.Resume();
+        agent.updatePosition = true;
         if ((firingPosIndex + 1) == firingPos.Length)
         {
             firingPosIndex = 0;

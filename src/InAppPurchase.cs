@@ -39,8 +39,7 @@ public class InAppPurchase : MonoBehaviour {
 		// so 1.5 shows "1.5".
 		priceCoins3Text.text = priceCoins3.ToString("0.00");
 
-		// The handler is subscribed only here. OnDisable removes it and OnEnable does not add it
-		// back.
+		// The handler is subscribed here; OnDisable removes it and OnEnable adds it back.
 		storeScript = gameObject.AddComponent<StoreScript>() as StoreScript;
 		storeScript.OnSuccessfullPurchase_Event += OnPurchasingProductEvent;
 	}
@@ -48,6 +47,8 @@ public class InAppPurchase : MonoBehaviour {
 	void OnEnable()
 	{
 		Debug.Log ("on enable");
+		if (storeScript != null)
+			storeScript.OnSuccessfullPurchase_Event += OnPurchasingProductEvent;
 	}
 
 	void OnDisable()

@@ -24,9 +24,8 @@ public class LevelsScript : MonoBehaviour {
 	void Start () {
 		ChartboostSDK.CBExternal.showInterstitial(ChartboostSDK.CBLocation.Default);
 		levelsUnlocked=PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
-		// Level i+1 is unlocked when i < levelsUnlocked, so lock icon i is hidden. The array must
-		// hold at least levelsUnlocked entries.
-		for(int i=0; i<levelsUnlocked; i++)
+		// Level i+1 is unlocked when i < levelsUnlocked, so lock icon i is hidden.
+		for(int i=0; i<levelsUnlocked && i<levelLockIcons.Length; i++)
 		        {
 			levelLockIcons[i].SetActive(false);
 		        }
@@ -155,7 +154,7 @@ public class LevelsScript : MonoBehaviour {
 	}
 	void LoadLevel(int levelNumber)
 	{
-		if(levelNumber<=levelsUnlocked)
+		if(levelNumber>0 && levelNumber<=levelsUnlocked)
 		{
 			MainGame.Instance.Game.currenLevel = levelNumber;
 			MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [levelNumber];

@@ -57,6 +57,7 @@ public class MainMenuScript : MonoBehaviour
 				
 				if (hit.collider.transform.tag == "RateUs") {
 					ResetPopUps ();
+					settingsPopupDisplayed=false;
 					Debug.Log ("rate");
 					rateUs.SetActive (true);
 					isRateUsPopup = true;
@@ -78,6 +79,7 @@ public class MainMenuScript : MonoBehaviour
 				}
 				if (hit.collider.transform.tag == "NoExit") {
 					ResetPopUps();
+					settingsPopupDisplayed=false;
 				}
 
 				if (hit.collider.transform.tag == "NextButton") {

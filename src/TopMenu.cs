@@ -11,8 +11,8 @@ public class TopMenu : MonoBehaviour {
 		playerCoinsText.text = MainGame.Instance.Player.coins.ToString();
 		levelsCountText.text = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED).ToString();
 		int ml = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
-		// Hides the first ml blockers; ml larger than the array length throws.
-		for(int i=0;i<ml;i++)
+		// Hides the first ml blockers and shows the rest.
+		for(int i=0;i<disableBlocks.Length;i++)
 		{
 			if(i<ml)
 			{

@@ -8,7 +8,7 @@ public class playeHeadShotAnim : MonoBehaviour
 {
     public GameObject headShotAnimImage;
 
-    void Start()
+    void OnEnable()
     {
         EventBroadcaster.Headshot_Event += HandleHeadshot_Event;
     }
@@ -21,6 +21,7 @@ public class playeHeadShotAnim : MonoBehaviour
     void HandleHeadshot_Event()
     {
 
+        StopAllCoroutines();
         StartCoroutine(StartHeadShotAnimCoroutine());
     }
 

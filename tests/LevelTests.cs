@@ -191,7 +191,10 @@ public class LevelTests
 		Assert.InRange (Obj ("HealthBar").GetComponent<UnityEngine.UI.Slider> ().value, 97, 99);
 		Assert.Equal (EnemyMovementHandler.EnemyState.Firing, enemy.enemyState);
 		Assert.Equal ("Shot_Rifle", enemy.GetComponent<Animation> ().current);
-		Do ("wait 50");
+		Do ("wait 6");
+		Assert.Equal (EnemyMovementHandler.EnemyState.Firing, enemy.enemyState);
+		Assert.True (Vector3.Distance (enemy.transform.position, Obj ("FiringPos2").transform.position) < 1);
+		Do ("wait 44");
 		Assert.False (Shown ("Blood"));
 		Do ("wait 3");
 		Assert.True (Shown ("Blood"));

@@ -23,6 +23,12 @@ public class MapAndStoreTests
 		Do ("tap DetailsBack", "tap Level1", "tap NextButton");
 		Assert.Equal ("Level1", EngineHost.Scene);
 		Assert.Equal (1, State.currenLevel);
+		// After the last level one more is unlocked than the map holds.
+		Start ();
+		PlayerPrefs.SetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, 11);
+		Do ("tap PlayButton");
+		Assert.True (!Shown ("Lock10") && !Shown ("Block10") && !Shown ("Highlighter1"));
+		Assert.DoesNotContain (EngineHost.Lines, l => l.StartsWith ("Exception"));
 	}
 
 	[Fact]

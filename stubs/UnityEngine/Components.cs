@@ -147,7 +147,6 @@ namespace UnityEngine
 		{
 			this.target = target;
 			hasDestination = true;
-			stopped = false;
 			return true;
 		}
 
@@ -155,6 +154,11 @@ namespace UnityEngine
 		{
 			stopped = true;
 			velocity = Vector3.zero;
+		}
+
+		public void Resume ()
+		{
+			stopped = false;
 		}
 
 		void Update ()

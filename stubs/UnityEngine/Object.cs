@@ -252,6 +252,11 @@ namespace UnityEngine
 			StartCoroutine ((IEnumerator)Call (Method (methodName)));
 		}
 
+		public void StopAllCoroutines ()
+		{
+			routines.Clear ();
+		}
+
 		public void InvokeRepeating (string methodName, float time, float repeatRate)
 		{
 			repeats.Add (new Repeat { method = Method (methodName), nextAt = Time.sinceLoad + time, rate = repeatRate });

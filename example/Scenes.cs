@@ -293,7 +293,7 @@ public static class Scenes
 	// and the level-complete popup's map button by HudLayerManager's camera at x 2000.
 	static void LevelScene ()
 	{
-		Level level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currenLevel];
+		Level level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currentLevel];
 		AddBroadcaster ();
 		AddSoundManager ();
 		Make ("ActionCamera", 0, 0).AddComponent<AS_ActionCamera> ();

@@ -14,7 +14,7 @@ public class Constants : MonoBehaviour
     public static string PLAYER_PREF_COINS = "coins";
     public static string PLAYER_PREF_LEVELS = "levels";
     public static string PLAYER_PREF_STORE_REMOVE_ADS = "remove_ads";
-    public static string PLAYER_PREF_HELTH_KIT_COUNT = "health_kit_count";
+    public static string PLAYER_PREF_HEALTH_KIT_COUNT = "health_kit_count";
     public static string PLAYER_PREF_AIRSTRIKE_COUNT = "air_strike_count";
     public static string PLAYER_PREF_GUN2_UNLOCKED = "gun2_unlocked";
     public static string PLAYER_PREF_GUN3_UNLOCKED = "gun3_unlocked";

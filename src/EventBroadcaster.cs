@@ -31,7 +31,7 @@ public class EventBroadcaster : MonoBehaviour {
 	LevelCompleted_Event,
 	HideButtonClicked_Event,
 	HealthPackButtonClicked_Event,
-	UpadteHealthPack_Event,
+	UpdateHealthPack_Event,
 	SniperViewButtonClicked_Event,
 	EnemyFiringStarted_Event,
 	GameTimeOver_Event,
@@ -202,11 +202,11 @@ public class EventBroadcaster : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Raises UpadteHealthPack_Event, since this class has no separate health bar event.
+	/// Raises UpdateHealthPack_Event, since this class has no separate health bar event.
 	/// </summary>
 	public void UpdateHealthBar ()
 	{
-		UpadteHealthPack_Event ();
+		UpdateHealthPack_Event ();
 	}
 
 	public void GameTimeOver()

@@ -55,12 +55,12 @@ public class FPSInputController : MonoBehaviour {
 	}
 	Ray ray;
 	RaycastHit hit;
-	bool isfiringStarted = false;
+	bool isFiringStarted = false;
 	public void FiringStarted()
 	{
 		// The flag is never reset, so the broadcast happens once per component.
-		if(!isfiringStarted){
-			isfiringStarted = true;
+		if(!isFiringStarted){
+			isFiringStarted = true;
 			// This needs a scene object named "EventBroadcaster".
 			GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().EnemyFiringStarted();
 		}

@@ -14,7 +14,7 @@ public class Game : MonoBehaviour
 		public bool isGameOver{ get; set; }
 		public bool isGamePaused{ get; set; }
 		public bool isLevelCompleted{ get; set; }
-		public int currenLevel{ get; set; }
+		public int currentLevel{ get; set; }
 		public int levelsUnlocked{ get; set; }
 		public float enemyDamageFactor{ get; set; }
 		public bool mainMenuAdDisplayed{ get; set; }

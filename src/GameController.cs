@@ -25,7 +25,7 @@ public class GameController : MonoBehaviour {
 		MainGame.Instance.Game.isGamePaused = false;		
 		// Looks up the current level by key; a level number missing from the dictionary throws
 		// here and stops the rest of Start.
-		MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currenLevel];	
+		MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currentLevel];	
 	
 		StartCoroutine (InitializeGameValues ());					
 		ManageAds ();										
@@ -104,7 +104,7 @@ public class GameController : MonoBehaviour {
 	{
 		MainGame.Instance.Player.health = MainGame.Instance.Player.totalHealth;
 		MainGame.Instance.Player.storeItems [ItemType.HealthKit].count--;
-		PlayerPrefs.SetInt (Constants.PLAYER_PREF_HELTH_KIT_COUNT, MainGame.Instance.Player.storeItems [ItemType.HealthKit].count);
+		PlayerPrefs.SetInt (Constants.PLAYER_PREF_HEALTH_KIT_COUNT, MainGame.Instance.Player.storeItems [ItemType.HealthKit].count);
 		PlayerPrefs.Save ();
 		GameObject.Find ("EventBroadcaster").GetComponent<EventBroadcaster> ().UpdateHealthBar ();
 	}
@@ -215,7 +215,7 @@ public class GameController : MonoBehaviour {
 			
 			// A level unlocks the next one only when it is the highest unlocked level, so
 			// replaying an earlier level leaves progress unchanged.
-			if (MainGame.Instance.Game.currenLevel == MainGame.Instance.Game.levelsUnlocked) {
+			if (MainGame.Instance.Game.currentLevel == MainGame.Instance.Game.levelsUnlocked) {
 				MainGame.Instance.Game.levelsUnlocked++;		
 				PlayerPrefs.SetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, MainGame.Instance.Game.levelsUnlocked);		
 			}

@@ -16,8 +16,8 @@ public class GameLoadController : MonoBehaviour {
 	IEnumerator LoadGame ()
 	{
 		// Preferences must be set before the game reads them on the next line.
-		PlayerPreferences.Instance.SetPlayerPrefernces ();
-		MainGame.Instance.InitializeGame_FromPlayerPrefernces ();
+		PlayerPreferences.Instance.SetPlayerPreferences ();
+		MainGame.Instance.InitializeGame_FromPlayerPreferences ();
 		ManageAds ();		
 		// The 3-second wait gives the ad networks time to load before the main menu opens.
 		yield return new WaitForSeconds (3);

@@ -8,7 +8,7 @@ public class GunFireScript : MonoBehaviour {
 	public GameObject concreteDustParticle;
 	public GameObject prefab_timer;
 	private Timer firingTimer;
-	private GameObject cartrigePosition;
+	private GameObject cartridgePosition;
 	public GameObject pistolCatrigePrefab;
 	private bool enableCameraView;
 	[HideInInspector]
@@ -27,7 +27,7 @@ public class GunFireScript : MonoBehaviour {
 	
 	void Awake ()
 	{
-		cartrigePosition = GameObject.Find ("CatridgePosition");
+		cartridgePosition = GameObject.Find ("CatridgePosition");
 	}
 	
 	void OnEnable() {
@@ -68,7 +68,7 @@ public class GunFireScript : MonoBehaviour {
 				}
 				// A casing is ejected only when the ray hits something; a miss into empty space
 				// spawns none.
-				var catridge = Instantiate (pistolCatrigePrefab, cartrigePosition.transform.position, transform.rotation) as GameObject;
+				var catridge = Instantiate (pistolCatrigePrefab, cartridgePosition.transform.position, transform.rotation) as GameObject;
 			}
 			
 			// Only one of the two events fires, so a follow-shot does not also raise the normal

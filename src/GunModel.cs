@@ -15,7 +15,7 @@ public class GunModel : MonoBehaviour
 
 		public float MaxZoom{ get; set; }
 
-		public float RecoileStabilty{ get; set; }
+		public float RecoilStability{ get; set; }
 
 		public float Range{ get; set; }
 

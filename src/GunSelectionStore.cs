@@ -35,7 +35,7 @@ public class GunSelectionStore : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		ShowHidelockIcons ();
+		ShowHideLockIcons ();
 		ShowGun(GunType.Gun1);
 
 	}
@@ -115,7 +115,7 @@ public class GunSelectionStore : MonoBehaviour {
 	/// This only hides icons, never shows them, so a lock icon stays off once removed. Gun1 has no
 	/// lock icon.
 	/// </summary>
-	void ShowHidelockIcons()
+	void ShowHideLockIcons()
 	{
 		foreach(GunModel gun in MainGame.Instance.GunsDictionary.Values)
 		{
@@ -151,7 +151,7 @@ public class GunSelectionStore : MonoBehaviour {
 		gun = MainGame.Instance.GunsDictionary[gunType];
 		
 		clipSize.text = gun.ClipSize.ToString();
-		recoileStability.text = gun.RecoileStabilty.ToString()+"%";
+		recoileStability.text = gun.RecoilStability.ToString()+"%";
 		accuracy.text = gun.Accuracy.ToString()+"%"; 
 		range.text = gun.Range.ToString() + "meters";
 		reloadSpeed.text = gun.ReloadSpeed.ToString() + "m/sec"; 
@@ -218,7 +218,7 @@ public class GunSelectionStore : MonoBehaviour {
 			PlayerPrefs.SetInt(Constants.PLAYER_PREF_GUN3_UNLOCKED, 1);
 		}
 		
-		ShowHidelockIcons();
+		ShowHideLockIcons();
 		PlayerPrefs.Save();
 	}
 }

@@ -49,17 +49,17 @@ public class HealthBarController : MonoBehaviour {
 		
 		EventBroadcaster.Enemy_Bullet_HitPlayerEvent += HandleEnemy_Bullet_HitPlayerEvent;
 		EventBroadcaster.EnemyFiringStarted_Event += HandleEnemyFiringStarted_Event;
-		EventBroadcaster.UpadteHealthPack_Event += HandleUpadteHealthPack_Event;
+		EventBroadcaster.UpdateHealthPack_Event += HandleUpdateHealthPack_Event;
 
 	}
 	
 	void OnDisable() {
 		EventBroadcaster.Enemy_Bullet_HitPlayerEvent -= HandleEnemy_Bullet_HitPlayerEvent;
 		EventBroadcaster.EnemyFiringStarted_Event -= HandleEnemyFiringStarted_Event;
-		EventBroadcaster.UpadteHealthPack_Event -= HandleUpadteHealthPack_Event;
+		EventBroadcaster.UpdateHealthPack_Event -= HandleUpdateHealthPack_Event;
 	}
 
-	void HandleUpadteHealthPack_Event ()
+	void HandleUpdateHealthPack_Event ()
 	{
 		healthBar.value = MainGame.Instance.Player.health;
 	}

@@ -8,7 +8,7 @@ public class Level
 {
 	public int LevelNumber{ get; set; }
 	public LevelType LevelType{ get; set; }
-	public LevelEnvironment EnviromentType{ get; set; }
+	public LevelEnvironment EnvironmentType{ get; set; }
 	public int MaxNumberOfEnemiesAtATime{ get; set; }
 	public string TargetText{ get; set; }
 	public int NumberOfEnemies{ get; set; }

@@ -15,7 +15,7 @@ public class LevelsScript : MonoBehaviour {
 	RaycastHit hit;
 	int levelsUnlocked=0;
 	
-	int selectedlevel=0;
+	int selectedLevel=0;
 	public GameObject nextButton;
 
 	public GameObject levelDetails;
@@ -52,7 +52,7 @@ public class LevelsScript : MonoBehaviour {
 			{
 				if(hit.collider.transform.tag=="NextButton")
 				{
-					LoadLevel(selectedlevel);
+					LoadLevel(selectedLevel);
 				}
 			}
 		}
@@ -117,7 +117,7 @@ public class LevelsScript : MonoBehaviour {
 			else
 			{
 				// A press that hits no collider clears the selection.
-				selectedlevel=0;
+				selectedLevel=0;
 			}
 		}
 	}
@@ -125,13 +125,13 @@ public class LevelsScript : MonoBehaviour {
 	{
 		if(levelHighlighters!=null && levelHighlighters.Length>0)
 		{
-			selectedlevel=levelNumber;
+			selectedLevel=levelNumber;
 			for(int i=0; i<levelHighlighters.Length; i++)
 			{
 				levelHighlighters[i].SetActive(false);
 			}
 			// Level numbers are 1-based, so level 3 lights highlighter 2. Locked levels still set
-			// selectedlevel but light nothing.
+			// selectedLevel but light nothing.
 			if(levelNumber<=levelsUnlocked)
 			{
 				Debug.Log("selected leve number "+levelNumber);
@@ -149,19 +149,19 @@ public class LevelsScript : MonoBehaviour {
 			// levelDetailImages is indexed from zero, so level 3 uses element 2.
 			levelDetailImage.GetComponent<SpriteRenderer>().sprite=levelDetailImages[(levelNumber-1)];
 			levelDescriptionText.text=MainGame.Instance.LevelsDictionary[levelNumber].TargetText;
-			selectedlevel=levelNumber;
+			selectedLevel=levelNumber;
 		}
 	}
 	void LoadLevel(int levelNumber)
 	{
 		if(levelNumber>0 && levelNumber<=levelsUnlocked)
 		{
-			MainGame.Instance.Game.currenLevel = levelNumber;
+			MainGame.Instance.Game.currentLevel = levelNumber;
 			MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [levelNumber];
 			levelDetails.SetActive(false);
 			loading.SetActive(true);
 			// The scene name is built from the level number, so level 4 loads the scene "Level4".
-			Application.LoadLevel ("Level"+MainGame.Instance.Game.currenLevel);
+			Application.LoadLevel ("Level"+MainGame.Instance.Game.currentLevel);
 		}
 	}
 }

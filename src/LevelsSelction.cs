@@ -24,22 +24,22 @@ public class LevelsSelction : MonoBehaviour {
 				
 				if(hit.collider.name=="Level1")
 				{
-					MainGame.Instance.Game.currenLevel = 1;
+					MainGame.Instance.Game.currentLevel = 1;
 					// These are set before LoadLevel so MainGame.Instance already holds the choice
 					// when Environment1 starts.
-					MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currenLevel];
+					MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currentLevel];
 					Application.LoadLevel("Environment1");
 				}
 				if(hit.collider.name=="Level2")
 				{
-					MainGame.Instance.Game.currenLevel = 2;
-					MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currenLevel];
+					MainGame.Instance.Game.currentLevel = 2;
+					MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currentLevel];
 					Application.LoadLevel("Environment1");
 				}
 				if(hit.collider.name=="Level3")
 				{
-					MainGame.Instance.Game.currenLevel = 3;
-					MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currenLevel];
+					MainGame.Instance.Game.currentLevel = 3;
+					MainGame.Instance.Level = MainGame.Instance.LevelsDictionary [MainGame.Instance.Game.currentLevel];
 					Application.LoadLevel("Environment1");
 				}
 			}

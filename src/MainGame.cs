@@ -32,7 +32,7 @@ public class MainGame
 	/// <summary>
 	/// Reads every saved setting and count; the levels and guns themselves are set here in code.
 	/// </summary>
-	public void InitializeGame_FromPlayerPrefernces ()
+	public void InitializeGame_FromPlayerPreferences ()
 	{
 		Game = new Game ();
 		Game.isPlayingFirstTime = PlayerPrefs.GetInt (Constants.PLAYER_PREF_PLAYING_FIRST_TIME) == 1;
@@ -41,7 +41,7 @@ public class MainGame
 		Game.isSound = PlayerPrefs.GetInt (Constants.PLAYER_PREF_SOUND) == 1;
 		Game.isMusic = PlayerPrefs.GetInt (Constants.PLAYER_PREF_MUSIC) == 1;
 		Game.levelsUnlocked = PlayerPrefs.GetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED);
-		Game.currenLevel = Game.levelsUnlocked;
+		Game.currentLevel = Game.levelsUnlocked;
 		Game.enemyDamageFactor = 10;
 		Game.totalNumberOfScenes = 3;
 
@@ -50,7 +50,7 @@ public class MainGame
 		Player.totalHealth = 100;
 		Player.health = Player.totalHealth;
 		Player.storeItems = new Dictionary<ItemType,StoreItem> ();
-		Player.storeItems [ItemType.HealthKit] = new StoreItem { item = ItemType.HealthKit, count = PlayerPrefs.GetInt (Constants.PLAYER_PREF_HELTH_KIT_COUNT) };
+		Player.storeItems [ItemType.HealthKit] = new StoreItem { item = ItemType.HealthKit, count = PlayerPrefs.GetInt (Constants.PLAYER_PREF_HEALTH_KIT_COUNT) };
 		Player.storeItems [ItemType.Airstrike] = new StoreItem { item = ItemType.Airstrike, count = PlayerPrefs.GetInt (Constants.PLAYER_PREF_AIRSTRIKE_COUNT) };
 
 		GunsDictionary = new Dictionary<GunType,GunModel> ();
@@ -70,12 +70,12 @@ public class MainGame
 		AddLevel (8, LevelType.TimeBased, 5, 150, "Kill 5 terrorists within 150 seconds.");
 		AddLevel (9, LevelType.FollowMob, 5, 0, "Stop the 5 zombies before they reach the target.");
 		AddLevel (10, LevelType.TargetBased, 6, 0, "Kill all 6 terrorists and end the siege.");
-		Level = LevelsDictionary [Game.currenLevel];
+		Level = LevelsDictionary [Game.currentLevel];
 	}
 
-	void AddGun (GunType type, string gunName, float speed, float recoileStability, float range, float reloadSpeed, float accuracy, float damage, int clipSize, int price, bool isLocked)
+	void AddGun (GunType type, string gunName, float speed, float recoilStability, float range, float reloadSpeed, float accuracy, float damage, int clipSize, int price, bool isLocked)
 	{
-		GunsDictionary [type] = new GunModel { Type = type, GunName = gunName, Speed = speed, RecoileStabilty = recoileStability, Range = range, ReloadSpeed = reloadSpeed, Accuracy = accuracy, Damage = damage, ClipSize = clipSize, Price = price, IsLocked = isLocked };
+		GunsDictionary [type] = new GunModel { Type = type, GunName = gunName, Speed = speed, RecoilStability = recoilStability, Range = range, ReloadSpeed = reloadSpeed, Accuracy = accuracy, Damage = damage, ClipSize = clipSize, Price = price, IsLocked = isLocked };
 	}
 
 	void AddLevel (int number, LevelType type, int enemies, int time, string target)

@@ -17,7 +17,7 @@ public class PlayerPreferences
 		}
 	}
 
-	public void SetPlayerPrefernces ()
+	public void SetPlayerPreferences ()
 	{
 		if (PlayerPrefs.GetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED) == 0) {
 			PlayerPrefs.SetInt (Constants.PLAYER_PREF_PLAYING_FIRST_TIME, 1);
@@ -28,7 +28,7 @@ public class PlayerPreferences
 			PlayerPrefs.SetInt (Constants.PLAYER_PREF_GUN3_UNLOCKED, 0);
 			PlayerPrefs.SetInt (Constants.PLAYER_PREF_STORE_REMOVE_ADS, 0);
 			PlayerPrefs.SetFloat (Constants.PLAYER_PREF_COINS, 500);
-			PlayerPrefs.SetInt (Constants.PLAYER_PREF_HELTH_KIT_COUNT, 2);
+			PlayerPrefs.SetInt (Constants.PLAYER_PREF_HEALTH_KIT_COUNT, 2);
 			PlayerPrefs.SetInt (Constants.PLAYER_PREF_AIRSTRIKE_COUNT, 1);
 		} else {
 			PlayerPrefs.SetInt (Constants.PLAYER_PREF_PLAYING_FIRST_TIME, 0);

@@ -19,7 +19,7 @@ public class SoundManager : MonoBehaviour {
 	public AudioSource backgroundMusic;
 	public AudioSource backgroundFiringSound;
 	
-	private float backgroudMusicVolume;
+	private float backgroundMusicVolume;
 	
 	private AS_ActionCamera actionCamera;
 	
@@ -29,7 +29,7 @@ public class SoundManager : MonoBehaviour {
 		actionCamera = FindObjectOfType<AS_ActionCamera>();
 		// This is read after PlayBackgroundSound, and Update restores this volume when the action
 		// camera ends.
-		backgroudMusicVolume = backgroundMusic.volume;
+		backgroundMusicVolume = backgroundMusic.volume;
 	}
 	
 	/// <summary>
@@ -151,11 +151,11 @@ public class SoundManager : MonoBehaviour {
 		{
 			// isPlaying stays false during the 1.5 s wait, so each event in that window starts
 			// another coroutine.
-			StartCoroutine(PlayEneymyFiringSoundWithDelay());
+			StartCoroutine(PlayEnemyFiringSoundWithDelay());
 		}
 	}
 
-	IEnumerator PlayEneymyFiringSoundWithDelay()
+	IEnumerator PlayEnemyFiringSoundWithDelay()
 	{
 		yield return new WaitForSeconds(1.5f);
 		backgroundFiringSound.Play();
@@ -193,7 +193,7 @@ public class SoundManager : MonoBehaviour {
 			}
 			else
 			{
-				backgroundMusic.volume = backgroudMusicVolume;
+				backgroundMusic.volume = backgroundMusicVolume;
 			}
 		}
 	}

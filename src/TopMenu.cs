@@ -10,11 +10,11 @@ public class TopMenu : MonoBehaviour {
 		// preference value every frame.
 		playerCoinsText.text = MainGame.Instance.Player.coins.ToString();
 		levelsCountText.text = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED).ToString();
-		int ml = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
-		// Hides the first ml blockers and shows the rest.
+		int levelsUnlocked = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
+		// Hides one blocker per unlocked level and shows the rest.
 		for(int i=0;i<disableBlocks.Length;i++)
 		{
-			if(i<ml)
+			if(i<levelsUnlocked)
 			{
 				disableBlocks[i].SetActive(false);
 			}

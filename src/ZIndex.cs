@@ -11,10 +11,10 @@ public class ZIndex : MonoBehaviour {
 	void Start () {
 	if(applyOnCildren)
 	{
-		ParticleSystem[] sytems = transform.GetComponentsInChildren<ParticleSystem>();
-		for(int i=0;i<sytems.Length;i++)
+		ParticleSystem[] systems = transform.GetComponentsInChildren<ParticleSystem>();
+		for(int i=0;i<systems.Length;i++)
 		{
-			sytems[i].renderer.sortingOrder = order;
+			systems[i].renderer.sortingOrder = order;
 		}
 	}
 	

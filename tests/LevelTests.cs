@@ -271,10 +271,10 @@ public class LevelTests
 		Do ("call EventBroadcaster.EnemyBulletHitPlayer", "tap HealthKitButton");
 		Assert.Equal (100, MainGame.Instance.Player.health);
 		Assert.Equal (100, Obj ("HealthBar").GetComponent<UnityEngine.UI.Slider> ().value);
-		Assert.Equal (1, Pref (Constants.PLAYER_PREF_HELTH_KIT_COUNT));
+		Assert.Equal (1, Pref (Constants.PLAYER_PREF_HEALTH_KIT_COUNT));
 		Do ("tap HealthKitButton", "call EventBroadcaster.EnemyBulletHitPlayer", "tap HealthKitButton");
 		Assert.Equal (90, MainGame.Instance.Player.health);
-		Assert.Equal (0, Pref (Constants.PLAYER_PREF_HELTH_KIT_COUNT));
+		Assert.Equal (0, Pref (Constants.PLAYER_PREF_HEALTH_KIT_COUNT));
 
 		Do ("tap AirStrikeButton");
 		Assert.Equal (0, Enemies ());

@@ -22,7 +22,7 @@ public class MapAndStoreTests
 		Assert.Equal ("LevelDetail2", Obj ("LevelDetailImage").GetComponent<SpriteRenderer> ().sprite.name);
 		Do ("tap DetailsBack", "tap Level1", "tap NextButton");
 		Assert.Equal ("Level1", EngineHost.Scene);
-		Assert.Equal (1, State.currenLevel);
+		Assert.Equal (1, State.currentLevel);
 		// After the last level one more is unlocked than the map holds.
 		Start ();
 		PlayerPrefs.SetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, 11);
@@ -53,7 +53,7 @@ public class MapAndStoreTests
 		EngineHost.LoadScene ("SelectLevel");
 		Do ("tap Level3");
 		Assert.Equal ("Environment1", EngineHost.Scene);
-		Assert.Equal (3, State.currenLevel);
+		Assert.Equal (3, State.currentLevel);
 		Assert.Equal (3, MainGame.Instance.Level.LevelNumber);
 	}
 

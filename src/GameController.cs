@@ -285,7 +285,7 @@ public class GameController : MonoBehaviour {
 			// The guard keeps the number spawned to NumberOfEnemies even if this is called again.
 			// Prefab and spawn point are chosen at random, so enemies may share a position.
 			if(enemiesGeneratedCount < MainGame.Instance.Level.NumberOfEnemies){
-				GameObject initializedEnemy = (GameObject)Instantiate (enemiesPrefabs[UnityEngine.Random.Range(0, enemiesPrefabs.Length)], levelPositions[UnityEngine.Random.Range (0, levelPositions.Length)].position, transform.rotation);		
+				Instantiate (enemiesPrefabs[UnityEngine.Random.Range(0, enemiesPrefabs.Length)], levelPositions[UnityEngine.Random.Range (0, levelPositions.Length)].position, transform.rotation);		
 				enemiesGeneratedCount ++;
 			}
 		}

@@ -55,7 +55,7 @@ public class GunFireScript : MonoBehaviour {
 				// Checks the tag of the hit collider itself, but the enemy test below uses the
 				// root tag. A child part of an enemy with another tag still gets dust.
 				if (hit.collider.transform.tag != "Enemy") {
-					var particle = Instantiate (concreteDustParticle, hit.point, Quaternion.Euler (-90, 0, 0)) as GameObject;					
+					Instantiate (concreteDustParticle, hit.point, Quaternion.Euler (-90, 0, 0));					
 				}
 				// A hit on an enemy or a civilian switches to the follow-shot camera. isEnemy is
 				// only ever set to true here and never reset in this script.
@@ -68,7 +68,7 @@ public class GunFireScript : MonoBehaviour {
 				}
 				// A casing is ejected only when the ray hits something; a miss into empty space
 				// spawns none.
-				var catridge = Instantiate (pistolCatrigePrefab, cartridgePosition.transform.position, transform.rotation) as GameObject;
+				Instantiate (pistolCatrigePrefab, cartridgePosition.transform.position, transform.rotation);
 			}
 			
 			// Only one of the two events fires, so a follow-shot does not also raise the normal

@@ -35,8 +35,8 @@ public class LevelsBackgroundSmoothMovement : MonoBehaviour {
 				Touch touch = Input.GetTouch(0);
 
 				//Add finger input data to variables
-				x += Input.GetTouch (0).deltaPosition.x;
-				y += Input.GetTouch (0).deltaPosition.y;
+				x += touch.deltaPosition.x;
+				y += touch.deltaPosition.y;
 				x = Mathf.Clamp (x, xMinClamp_device, xMaxClamp_device);
 				y = Mathf.Clamp (y, -50, 50);
 			}

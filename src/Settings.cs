@@ -33,7 +33,7 @@ public class Settings : MonoBehaviour {
 				if(hit.collider.transform.tag == "MusicButton")
 				{
 					Debug.Log("Music Cicked");
-					MainGame.Instance.Game.isMusic = MainGame.Instance.Game.isMusic ? false : true;
+					MainGame.Instance.Game.isMusic = !MainGame.Instance.Game.isMusic;
 					PlayerPrefs.SetInt(Constants.PLAYER_PREF_MUSIC, MainGame.Instance.Game.isMusic ? 1 : 0);
 					PlayerPrefs.Save();
 					ResetButtons();
@@ -44,7 +44,7 @@ public class Settings : MonoBehaviour {
 				if(hit.collider.transform.tag == "SoundButton")
 				{
 					// No event is sent here. Each effect reads isSound when it plays.
-					MainGame.Instance.Game.isSound = MainGame.Instance.Game.isSound ? false : true;
+					MainGame.Instance.Game.isSound = !MainGame.Instance.Game.isSound;
 					PlayerPrefs.SetInt(Constants.PLAYER_PREF_SOUND, MainGame.Instance.Game.isSound ? 1 : 0);
 					PlayerPrefs.Save();
 					ResetButtons();

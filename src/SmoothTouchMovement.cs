@@ -28,8 +28,8 @@ public class SmoothTouchMovement : MonoBehaviour {
 			if(Input.touchCount>0)
 			{
 				Touch touch = Input.GetTouch (0);
-					x += Input.GetTouch(0).deltaPosition.x;
-					y += Input.GetTouch(0).deltaPosition.y;
+					x += touch.deltaPosition.x;
+					y += touch.deltaPosition.y;
 					// With speed 0.5, x ranges over -75..105 and y over -25..25 in world units.
 					x = Mathf.Clamp(x,-150.0f, 210.0f);
 					y = Mathf.Clamp(y,-50.0f, 50.0f);

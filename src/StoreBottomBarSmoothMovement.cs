@@ -35,8 +35,8 @@ public class StoreBottomBarSmoothMovement : MonoBehaviour {
 			{
 				Touch touch = Input.GetTouch (0);
 				{
-					x += Input.GetTouch(0).deltaPosition.x;
-					y += Input.GetTouch(0).deltaPosition.y;
+					x += touch.deltaPosition.x;
+					y += touch.deltaPosition.y;
 					// Clamped to ±500, so with speed 0.5 the bar moves at most ±250 units.
 					x = Mathf.Clamp(x,-500.0f, 500.0f);
 					y = Mathf.Clamp(y,-50.0f, 50.0f);

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class UI_InputManager : MonoBehaviour {
-	int times;
 	public Camera hudCamera;
 	// Use this for initialization
 	Ray ray;

@@ -53,18 +53,14 @@ public class Utils {
     public static void makeMultiresObject(Transform obj)
     {
 		float xOld = obj.localScale.x;
-		float yOld = obj.localScale.y;
 
 		float newXOld = ((((xOld*640)/960)*Screen.width)/Screen.height);
-		float newYOld = ((((yOld*960)/640)*Screen.width)/Screen.height);
 
 		obj.localScale = new Vector3(newXOld, obj.localScale.y, obj.localScale.z);
 
 		float xPosOld = obj.localPosition.x;
 		float newXPosOld = ((((xPosOld*640)/960)*Screen.width)/Screen.height);
 		obj.localPosition = new Vector3(newXPosOld, obj.localPosition.y, obj.localPosition.z);
-		
-		return;
 	}
 
     public static float getMultiObjectX(Transform obj)
@@ -85,9 +81,7 @@ public class Utils {
 
     public static float getMultiObjPosX(float x)
     {
-		float xOld = x;
-		
-		float newXOld = ((((xOld*640)/960)*Screen.width)/Screen.height);
+		float newXOld = ((((x*640)/960)*Screen.width)/Screen.height);
 		return newXOld;
 	}
 
